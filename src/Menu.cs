@@ -106,7 +106,7 @@ public class Menu : MonoBehaviour {
 		}
 		
 		// Prices are only filled in when the purchase controller object exists in the scene.
-		if (GameObject.Find("BrarozoInAppPurchaseController") != null)
+		if (GameObject.Find("CraneballsInAppPurchaseController") != null)
 		{
 			NactiInAppyGUIKontrola();
 		}
@@ -246,7 +246,7 @@ public class Menu : MonoBehaviour {
 			yield return new WaitForSeconds(0.5f);
 		}
 		
-		Brarozo.InAppPurchase.PurchaseController purchaseController = GameObject.Find("BrarozoInAppPurchaseController").GetComponent<Brarozo.InAppPurchase.PurchaseController>();
+		Craneballs.InAppPurchase.PurchaseController purchaseController = GameObject.Find("CraneballsInAppPurchaseController").GetComponent<Craneballs.InAppPurchase.PurchaseController>();
 		
 		labelSekundyStav.text = "+" + EncryptedPlayerPrefs.GetInt("inAPP_addSeconds").ToString() + " sec";
 		

@@ -20,6 +20,7 @@ public class PurchaseController_moje : MonoBehaviour, IPurchaseListnerer {
 		purchaseController = (PurchaseController)GameObject.Find ("CraneballsInAppPurchaseController").GetComponent <PurchaseController> ();
 		// IPurchaseListnerer
 		purchaseController.SetPurchaseListener (this);
+		Menu.inAppyAppleNacteny = true;
 	}
 	
 	private void NastavInAppy(string id) {
