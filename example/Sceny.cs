@@ -22,9 +22,10 @@ public static class Sceny {
 		return go;
 	}
 
+	/// <summary>At x, y, z from the parent.</summary>
 	static GameObject Objekt (string jmeno, float x, float y, float z, GameObject rodic = null, string tag = null) {
 		var go = Objekt(jmeno, rodic, tag);
-		go.transform.position = new Vector3(x, y, z);
+		go.transform.localPosition = new Vector3(x, y, z);
 		return go;
 	}
 
@@ -109,6 +110,7 @@ public static class Sceny {
 		var nastaveni = Tlacitko("TlacitkoNastaveni", menu.panelHlavni);
 		var obchod = Tlacitko("TlacitkoObchod", menu.panelHlavni);
 		hrat.hoverSprite2D = new Sprite();
+		hrat.hoverSprite2D.name = "TlacitkoZvyraznene";
 		hrat.hover = Color.red;
 		// Plain navigation, and the one a controller gets instead.
 		var navigace = hrat.gameObject.AddComponent<UIKeyNavigation>();
@@ -223,7 +225,7 @@ public static class Sceny {
 		trepani.clampY1 = 6;
 
 		// The goat, facing +z, with its tongue, head and the switch that wakes things near it
-		var koza = Objekt("Koza", 0, 0, 0, null, "Player");
+		var koza = Objekt("Koza", 5, 0, -5, null, "Player");
 		Kvadr(koza, 0.8f, 1, 1.4f).center = new Vector3(0, 0.5f, 0);
 		Telo(koza, false, 5);
 		koza.AddComponent<Animator>();
@@ -264,7 +266,13 @@ public static class Sceny {
 		// Things
 		Vec<Veci>("Krabice", 0, 10).body = 50;
 		Vec<Veci>("Mic", 5, 10).body = 20;
-		Vec<VeciVybusne>("Sud", -10, 10).body = 100;
+		var sud = Vec<VeciVybusne>("Sud", -10, 10);
+		sud.body = 100;
+		sud.gameObject.AddComponent<MeshFilter>();
+		sud.gameObject.AddComponent<MeshRenderer>();
+		sud.vybuchnutyModel = new Mesh();
+		sud.vybuchnutyModel.name = "SudVybuchly";
+		sud.vybuchnutaTextura = Textura("SudVybuchlyTextura");
 		Vec<VeciVybusne>("Sud2", -7, 10).body = 100;
 		var zvonek = Vec<VecLiznutelna>("Zvonek", 10, 10.5f);
 		zvonek.prehrejAnimaciPriLiznuti = true;
@@ -313,7 +321,7 @@ public static class Sceny {
 		Kvadr(zed, 2, 2, 1);
 		Telo(zed, false);
 		zed.AddComponent<RozpadSlozenehoObjektu>().ostatniObjekty =
-			new[] { Telo(Objekt("Cihla1", 39.5f, 1, 20, zed), true), Telo(Objekt("Cihla2", 40.5f, 1, 20, zed), true) };
+			new[] { Telo(Objekt("Cihla1", -0.5f, 0, 0, zed), true), Telo(Objekt("Cihla2", 0.5f, 0, 0, zed), true) };
 
 		var vlajka = Objekt("Vlajka", 0, 0, -20);
 		vlajka.AddComponent<MeshRenderer>();

@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace GoogleMobileAds.Api {
 
-	public enum AdPosition { Top, Bottom }
+	public enum AdPosition { Bottom }
 
 	public class AdSize {
 		public static readonly AdSize SmartBanner = new AdSize();

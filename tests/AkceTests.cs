@@ -124,6 +124,7 @@ public class AkceTests : HraTest {
 		Assert.True(Koza().GetBool("VybuchOdhodilTrigger"));
 		Assert.True(Najdi<Trepani>("Kamera").zapniTrepani);
 		Assert.NotNull(GameObject.Find("VybuchLQ(Clone)"));
+		Assert.Equal("SudVybuchly", Najdi<MeshFilter>("Sud").mesh.name);
 		Scena.Cekej(5);
 		Assert.Equal(1, engine.pocetZabitych);
 		Assert.False(GameObject.Find("Zombik(Clone)").GetComponent<Animator>().enabled);

@@ -177,11 +177,12 @@ public class LevelTests : HraTest {
 		Input.dotyky.Add(Prst(1, 160, TouchPhase.Began));
 		Scena.Snimek();
 		Assert.Equal(-0.5f, Koza().GetFloat("Zataceni"));
-		// Only the owner's lifting releases the pad; then it eases back to the middle.
+		// Only the owner's lifting releases the pad; then it eases back, though a finger stays down.
 		Input.dotyky[0] = Prst(0, 1000, TouchPhase.Ended);
 		Scena.Snimek();
 		Assert.Equal(-0.5f, Koza().GetFloat("Zataceni"));
 		Input.dotyky[0] = Prst(1, 160, TouchPhase.Ended);
+		Input.dotyky.Add(Prst(2, 1000, TouchPhase.Began));
 		Scena.Cekej(0.5f);
 		Assert.InRange(Koza().GetFloat("Zataceni"), -0.1f, 0);
 	}

@@ -7,7 +7,7 @@ using System.Linq;
 namespace UnityEngine {
 
 	public enum RuntimePlatform { WindowsEditor, WindowsPlayer, IPhonePlayer, Android }
-	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public enum KeyCode { R, LeftControl, LeftAlt }
 
@@ -27,7 +27,6 @@ namespace UnityEngine {
 
 		public void SetFloat (string name, float value) { cisla[name] = value; }
 		public float GetFloat (string name) { float v; cisla.TryGetValue(name, out v); return v; }
-		public void SetBool (string name, bool value) { prepinace[name] = value; }
 		public bool GetBool (string name) { bool v; prepinace.TryGetValue(name, out v); return v; }
 		public void SetTrigger (string name) { prepinace[name] = true; }
 		public void SetLayerWeight (int layerIndex, float weight) { vahy[layerIndex] = weight; }
@@ -77,7 +76,9 @@ namespace UnityEngine {
 
 	public class Renderer : Component {
 		public bool enabled = true;
-		public Material material = new Material();
+		Material vlastni;
+		/// <summary>This renderer's own material, made when first asked for, so copies of a prefab don't share it.</summary>
+		public Material material { get { return vlastni ?? (vlastni = new Material()); } set { vlastni = value; } }
 	}
 
 	public class MeshRenderer : Renderer { }
@@ -152,7 +153,6 @@ namespace UnityEngine {
 		public static int GetInt (string key) { return Hodnota(key, 0); }
 		public static float GetFloat (string key) { return Hodnota(key, 0f); }
 		public static string GetString (string key) { return Hodnota(key, ""); }
-		public static bool HasKey (string key) { return hodnoty.ContainsKey(key); }
 		public static void DeleteKey (string key) { hodnoty.Remove(key); }
 		public static void DeleteAll () { hodnoty.Clear(); }
 
