@@ -160,24 +160,15 @@ namespace UnityEngine {
 		internal static Dictionary<(Collider, Collider), bool> pary = new Dictionary<(Collider, Collider), bool>();
 
 		internal static List<Collider> Kolidery () {
-			var kolidery = new List<Collider>();
-			foreach (var go in Scena.objekty)
-				if (go.activeInHierarchy)
-					foreach (var c in go.komponenty)
-						if (c is Collider && ((Collider)c).enabled)
-							kolidery.Add((Collider)c);
-			return kolidery;
+			return new List<Collider>(System.Array.FindAll((Collider[])Object.FindObjectsOfType(typeof(Collider)), c => c.enabled));
 		}
 
 		internal static void Krok () {
 			float dt = Time.deltaTime;
-			foreach (var go in Scena.objekty.ToArray())
-				if (go.activeInHierarchy) {
-					var rb = go.GetComponent<Rigidbody>();
-					if (rb && !rb.isKinematic) {
-						rb.transform.position += rb.velocity * dt;
-						rb.velocity = rb.velocity * Mathf.Max(0, 1 - rb.drag * dt);
-					}
+			foreach (Rigidbody rb in Object.FindObjectsOfType(typeof(Rigidbody)))
+				if (!rb.isKinematic) {
+					rb.transform.position += rb.velocity * dt;
+					rb.velocity = rb.velocity * Mathf.Max(0, 1 - rb.drag * dt);
 				}
 			foreach (FixedJoint j in Object.FindObjectsOfType(typeof(FixedJoint)))
 				j.Drz();
