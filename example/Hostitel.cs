@@ -49,6 +49,12 @@ public static class Hostitel {
 				break;
 			case "show/1": Ukaz(); break;
 			case "show/2": Ukaz(Objekt(a[1])); break;
+			case "event/3":
+				var go = Objekt(a[1]);
+				if (!go.komponenty.OfType<MonoBehaviour>().Any(s => Scena.Metoda(s.GetType(), a[2]) != null))
+					throw new System.Exception("no method " + a[2] + " on " + go.name);
+				go.SendMessage(a[2], null);
+				break;
 			default:
 				if (a[0] == "keys" && a.Length > 1) {
 					foreach (var k in a.Skip(1).Select(Vycet<KeyCode>).ToArray())
@@ -122,24 +128,31 @@ public static class Hostitel {
 	}
 
 	static void Ukaz (GameObject go) {
-		System.Console.WriteLine(go.name + ": active " + go.activeInHierarchy + ", position " + go.transform.position);
-		foreach (var c in go.komponenty) {
-			if (c is MonoBehaviour)
-				System.Console.WriteLine("  " + c.GetType().Name + ": " + string.Join(", ", c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)
-					.Select(f => f.Name + " " + Hodnota(f.GetValue(c)))));
+		System.Console.WriteLine(go.name + ": active " + go.activeInHierarchy + ", position " + go.transform.position + ", parent " + Hodnota(go.transform.parent));
+		foreach (var c in go.komponenty)
 			if (c is Animator)
 				System.Console.WriteLine("  Animator: " + ((Animator)c).Popis());
-		}
+			else if (!(c is Transform))
+				System.Console.WriteLine("  " + c.GetType().Name + ": " + Stav(c));
 		foreach (var k in Scena.kresby)
 			if (k.StartsWith(go.name + ": "))
 				System.Console.WriteLine("  drew " + k.Substring(go.name.Length + 2));
+	}
+
+	/// <summary>Public fields, and the public properties that the object's own classes declare, below Component's.</summary>
+	static string Stav (object o) {
+		var t = o.GetType();
+		return string.Join(", ", t.GetFields(BindingFlags.Instance | BindingFlags.Public).Select(f => f.Name + " " + Hodnota(f.GetValue(o)))
+			.Concat(t.GetProperties(BindingFlags.Instance | BindingFlags.Public).Where(p => !p.DeclaringType.IsAssignableFrom(typeof(Component)))
+				.Select(p => p.Name + " " + Hodnota(p.GetValue(o)))));
 	}
 
 	static string Hodnota (object v) {
 		if (v is System.Array)
 			return "[" + string.Join(" ", ((System.Array)v).Cast<object>().Select(Hodnota)) + "]";
 		if (v is Object || v == null)
-			return (Object)v ? ((Object)v).name : "null";
+			// An unnamed one, such as a renderer's material, shows its state instead.
+			return !(Object)v ? "null" : ((Object)v).name ?? "{" + Stav(v) + "}";
 		if (v is float)
 			return ((float)v).ToString("0.###", kultura);
 		return (v is string ? "\"" + ((string)v).Replace("\n", "\\n") + "\"" : v.ToString());

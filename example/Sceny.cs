@@ -165,6 +165,11 @@ public static class Sceny {
 		Kvadr(zombik, 0.6f, 2, 0.6f).center = new Vector3(0, 1, 0);
 		foreach (var lod in new[] { "Zombie_LOD0", "Zombie_LOD1", "Zombie_LOD2" })
 			Objekt(lod, zombik).AddComponent<MeshRenderer>();
+		// The armature: what a lick holds and the achievements' triggers see.
+		var kostra = Objekt("Armature", 0, 1, 0, zombik, "Zombie Armature");
+		Kvadr(kostra, 0.5f, 1.8f, 0.5f);
+		Telo(kostra, true);
+		kostra.AddComponent<VeciObecne>();
 		var jazykPrefab = Objekt("Liznuti");
 		Telo(jazykPrefab, true);
 		jazykPrefab.AddComponent<SpringJoint>();

@@ -241,6 +241,11 @@ public class AkceTests : HraTest {
 		Presun("Mic", 5, 0.5f, 20);
 		Scena.Snimek();
 		Assert.True(a.cliffhangerZombie && a.horskaDrahaAuto && a.branka);
+		// A zombie on the roller coaster counts by its armature's tag.
+		Assert.False(a.horskaDrahaZombie);
+		Presun("Zombik(Clone)", -30, 0, -20);
+		Scena.Snimek();
+		Assert.True(a.horskaDrahaZombie);
 		// The slide counts a thing that leaves its exit after entering at the top.
 		foreach (var (x, z) in new[] { (-50, -20), (-50, -30) })
 			Mic(x, z);
