@@ -81,8 +81,10 @@ public static class Hostitel {
 		return v;
 	}
 
+	/// <summary>NAME#N is the Nth object of that name, such as the second zombie's Zombie_LOD0#2.</summary>
 	static GameObject Objekt (string jmeno) {
-		var go = Scena.Najdi(jmeno);
+		var casti = jmeno.Split('#');
+		var go = casti.Length == 1 ? Scena.Najdi(jmeno) : Scena.objekty.Where(o => o.name == casti[0]).ElementAtOrDefault(int.Parse(casti[1]) - 1);
 		if (go == null)
 			throw new System.Exception("no object " + jmeno);
 		return go;
