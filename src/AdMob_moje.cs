@@ -19,7 +19,7 @@ public class AdMob_moje : MonoBehaviour {
 		if(EncryptedPlayerPrefs.GetInt("inAPP_removeAds") == 0 && Application.platform != RuntimePlatform.WindowsEditor && Application.platform != RuntimePlatform.WindowsPlayer){
 			if(Application.platform == RuntimePlatform.IPhonePlayer){
 				bannerView = new BannerView("YOUR_ADMOB_IOS_BANNER_UNIT_ID", AdSize.SmartBanner, pozice);
-			}else if(Application.platform == RuntimePlatform.Android){
+			}else{
 				bannerView = new BannerView("YOUR_ADMOB_ANDROID_BANNER_UNIT_ID", AdSize.SmartBanner, pozice);
 			}
 

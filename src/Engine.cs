@@ -124,7 +124,7 @@ public class Engine : MonoBehaviour {
 	void Awake () {
 		if(GameObject.FindWithTag("GameCenter") == null){
 			Application.LoadLevel("Init");
-			Application.LoadLevel("Level1");
+			return;
 		}
 
 		NastavGrafiku();

@@ -45,15 +45,14 @@ public class Menu : MonoBehaviour {
 	public UIButton buttonRemoveAds;
 	
 	/// <summary>
-	/// Without an object tagged GameCenter, the Init scene has not run yet, so Init is loaded and
-	/// then Menu again.
+	/// Without an object tagged GameCenter, the Init scene has not run yet, so Init is loaded, and
+	/// it goes on to Menu.
 	/// </summary>
 	void Awake ()
 	{
 		if (GameObject.FindWithTag("GameCenter") == null)
 		{
 			Application.LoadLevel("Init");
-			Application.LoadLevel("Menu");
 		}
 		
 		// The static flag keeps Ogury initialisation to once per process, even though Menu is

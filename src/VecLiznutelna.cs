@@ -10,6 +10,8 @@ public class VecLiznutelna : VeciObecne {
 	public string jmenoTriggeru;
 	public string jmenoAnimace;
 	
+	private bool animaceSpustena;
+	
 	/// <summary>
 	/// The tag identifies lickable objects to other scripts.
 	/// </summary>
@@ -20,11 +22,12 @@ public class VecLiznutelna : VeciObecne {
 	
 	void Update ()
 	{
-		// While naJazyku stays true, a new delayed coroutine starts every frame.
-		if (prehrejAnimaciPriLiznuti && naJazyku)
+		// The delayed animation starts once for each lick, in the frame naJazyku becomes true.
+		if (prehrejAnimaciPriLiznuti && naJazyku && !animaceSpustena)
 		{
 			StartCoroutine(SpustAnimaciCekej());
 		}
+		animaceSpustena = naJazyku;
 	}
 	
 	IEnumerator SpustAnimaciCekej ()

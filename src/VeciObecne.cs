@@ -47,7 +47,7 @@ public class VeciObecne : MonoBehaviour {
 		predchoziPozice = tr.position;
 	}
 	
-	void OnCollisionEnter (Collision other)
+	protected virtual void OnCollisionEnter (Collision other)
 	{
 		if (!zapocitano) //neni zapocitano - je na zemi
 		{

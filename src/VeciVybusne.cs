@@ -127,8 +127,10 @@ public class VeciVybusne : VeciObecne{
 		NastavIsKinematic();
 	}
 	
-	void OnCollisionEnter (Collision collision)
+	protected override void OnCollisionEnter (Collision collision)
 	{
+		base.OnCollisionEnter(collision);
+		
 		if (collision.gameObject.tag == "Vozidlo")
 		{
 			exploduj = true;

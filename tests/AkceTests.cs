@@ -57,6 +57,10 @@ public class AkceTests : HraTest {
 		Assert.True(Koza().GetBool("LiznutiTrigger"));
 		Scena.Cekej(0.6f);
 		Assert.True(zvonek.jmenoAnimatoru.GetBool("Zvon"));
+		// The trigger fires once a lick, however long it lasts.
+		zvonek.jmenoTriggeru = "ZvonZnovu";
+		Scena.Cekej(0.6f);
+		Assert.False(zvonek.jmenoAnimatoru.GetBool("ZvonZnovu"));
 		// Letting a lickable thing go sets the goat upright, keeping its heading.
 		Scena.Najdi("Koza").transform.rotation = Quaternion.Euler(10, 30, 0);
 		Ovladani().LizniButton();

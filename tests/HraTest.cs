@@ -33,9 +33,12 @@ public abstract class HraTest : IDisposable {
 		Scena.Cekej(sekundy);
 	}
 
-	/// <summary>Level1 with time in the bank and the controls offer seen, 2.5 s in, when things have settled.</summary>
+	/// <summary>Level1 reached from the menu, with the first-run steps and the controls offer seen and time in
+	/// the bank, 2.5 s in, when things have settled.</summary>
 	protected static Engine Level (float cas = 60) {
-		PlayerPrefs.SetInt("nabidkaOvladaniZobrazena", 1);
+		foreach (var klic in new[] { "PrvniSpusteni_1", "PrvniSpusteni_2", "PrvniSpusteni_3", "nabidkaOvladaniZobrazena" })
+			PlayerPrefs.SetInt(klic, 1);
+		Nahraj("Init");
 		EncryptedPlayerPrefs.SetFloat("Cas", cas);
 		Nahraj("Level1", 2.5f);
 		return Najdi<Engine>("Engine");

@@ -7,7 +7,7 @@ public class LevelTests : HraTest {
 	[Fact]
 	public void StartLevelu () {
 		// A first level offers the controls: the game waits, blurred.
-		EncryptedPlayerPrefs.SetFloat("Cas", 60);
+		Nahraj("Init");
 		Nahraj("Level1");
 		Assert.True(Aktivni("vyberOvladaniPanel"));
 		Assert.Equal(0, Time.timeScale);
@@ -37,6 +37,12 @@ public class LevelTests : HraTest {
 		Assert.False(Aktivni("loadingPanel"));
 		Assert.True(Aktivni("vlastnostiPanel"));
 		Assert.Equal(1, Time.timeScale);
+
+		// On a platform with no banner of its own, such as the Mac editor, the level gets the Android one.
+		Znovu();
+		Application.platform = RuntimePlatform.OSXEditor;
+		Level();
+		Assert.Empty(Scena.chyby);
 	}
 
 	[Fact]

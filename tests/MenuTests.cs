@@ -14,6 +14,12 @@ public class MenuTests : HraTest {
 		Assert.False(Najdi<UIButton>("TlacitkoObchod").isEnabled);
 		Assert.False(Aktivni("TlacitkoHodnotit"));
 		Assert.Equal("PromoAndroid", Najdi<MeshRenderer>("Promo").material.mainTexture.name);
+
+		// Opened straight, the menu goes through Init first.
+		Znovu();
+		Nahraj("Menu");
+		Assert.Equal("Menu", Scena.aktualni);
+		Assert.NotNull(GameObject.FindWithTag("GameCenter"));
 	}
 
 	[Fact]

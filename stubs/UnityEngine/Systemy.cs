@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace UnityEngine {
 
-	public enum RuntimePlatform { WindowsEditor, WindowsPlayer, IPhonePlayer, Android }
+	public enum RuntimePlatform { WindowsEditor, WindowsPlayer, OSXEditor, IPhonePlayer, Android }
 	public enum NetworkReachability { NotReachable }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public enum KeyCode { R, LeftControl, LeftAlt }
@@ -167,8 +167,8 @@ namespace UnityEngine {
 		public static int targetFrameRate = -1;
 		public static NetworkReachability internetReachability;
 
-		/// <summary>Done at the start of the next frame; several calls are done in order.</summary>
-		public static void LoadLevel (string name) { Scena.nacist.Enqueue(name); }
+		/// <summary>Done at the start of the next frame; as in Unity, a later call replaces one not yet done.</summary>
+		public static void LoadLevel (string name) { Scena.nacist.Clear(); Scena.nacist.Enqueue(name); }
 	}
 
 	public static class QualitySettings {
