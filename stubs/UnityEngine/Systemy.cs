@@ -168,7 +168,7 @@ namespace UnityEngine {
 		public static NetworkReachability internetReachability;
 
 		/// <summary>Done at the start of the next frame; as in Unity, a later call replaces one not yet done.</summary>
-		public static void LoadLevel (string name) { Scena.nacist.Clear(); Scena.nacist.Enqueue(name); }
+		public static void LoadLevel (string name) { Scena.nacist = name; }
 	}
 
 	public static class QualitySettings {
