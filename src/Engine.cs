@@ -204,11 +204,11 @@ public class Engine : MonoBehaviour {
 		Chartboost.cacheInterstitial( CBLocation.Default );
 
 		//V levelu najdi vsechny Veci a VeciVybusne
-		Veci[] temp = FindObjectsOfType(typeof(Veci)) as Veci[];
-		VeciVybusne[] temp2 = FindObjectsOfType(typeof(VeciVybusne)) as VeciVybusne[];
+		Veci[] veci = FindObjectsOfType(typeof(Veci)) as Veci[];
+		VeciVybusne[] veciVybusne = FindObjectsOfType(typeof(VeciVybusne)) as VeciVybusne[];
 
 		// This is counted once here, so objects created later are not included.
-		zbyvaObjektu = temp.Length + temp2.Length;
+		zbyvaObjektu = veci.Length + veciVybusne.Length;
 
 		scorePridavekAnimace = scorePridavekLabel.GetComponent<AnimacePruhlednosti>();
 
@@ -357,8 +357,7 @@ public class Engine : MonoBehaviour {
 		NGUITools.SetActive(pauzaButton, false);
 
 		if(EncryptedPlayerPrefs.GetInt("inAPP_removeAds") == 0){
-			var test = new WHandlerImpl();
-			WPresage.AdToServe("interstitial", test);
+			WPresage.AdToServe("interstitial", new WHandlerImpl());
 		}
 
 		ovladani.KozaUmre();
@@ -421,7 +420,7 @@ public class Engine : MonoBehaviour {
 		cas = Mathf.Round(cas *1000) / 1000;
 		
 		// The NGUI colour tags print the old total in black above the reward.
-		konecTimeBonus.text = ("[000000]" + cas.ToString() + "[-]\n+" + info + " sec.").ToString();
+		konecTimeBonus.text = "[000000]" + cas.ToString() + "[-]\n+" + info + " sec.";
 		
 		float novyCas = cas + odmenaCasu;
 		
