@@ -54,7 +54,7 @@ public class Ovladani : MonoBehaviour {
 		rb = GetComponent<Rigidbody>();
 		poziceTrknutiTR = poziceTrknuti.transform;
 		
-		Transform newJazyk = Instantiate(instanceLiznuti, new Vector3(0,0,0), Quaternion.identity) as Transform;
+		Transform newJazyk = Instantiate(instanceLiznuti, Vector3.zero, Quaternion.identity) as Transform;
 		liznuti = newJazyk.GetComponent<Liznuti>();
 		
 		if (velikostOvladace > 400) { velikostOvladace = 400; }
@@ -207,17 +207,16 @@ public class Ovladani : MonoBehaviour {
 			
 			// Kvituje koza (rotace)
 			var odrazPaprsek = 0.1f;
-			var v_ = new Vector3(0, odrazPaprsek, 0); //Vektor nahoru
+			var nahoru = new Vector3(0, odrazPaprsek, 0); //Vektor nahoru
 			RaycastHit hit;
 			// Casts 0.1 above to 0.1 below the pivot. The goat eases its up axis to the ground
-			// normal, and cpHit serves as the grounded check for jumping.
-			var cpHit = Physics.Linecast(tr.position + v_, tr.position - v_, out hit);
+			// normal, and naZemi serves as the grounded check for jumping.
+			var naZemi = Physics.Linecast(tr.position + nahoru, tr.position - nahoru, out hit);
 			var finalni = Quaternion.FromToRotation(tr.up, hit.normal) * tr.rotation;
-			var pom = Quaternion.Lerp (tr.rotation, finalni, Time.deltaTime * 3);
-			tr.rotation = pom;
+			tr.rotation = Quaternion.Lerp (tr.rotation, finalni, Time.deltaTime * 3);
 			
 			// Animace skoku
-			if (kozaSkocila && cpHit) {
+			if (kozaSkocila && naZemi) {
 				kozaSkocila = false;
 				rb.AddForce (Vector3.up * 1000);
 				kozaAnimator.SetTrigger ("VyskocTrigger");

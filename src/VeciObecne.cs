@@ -64,7 +64,7 @@ public class VeciObecne : MonoBehaviour {
 	}
 	
 	private float pocitadloBezPohybu;
-	private Vector3 predchoziPozice = new Vector3(0 , 0, 0);
+	private Vector3 predchoziPozice = Vector3.zero;
 	
 	/// <summary>
 	/// After this call, NastavIsKinematic never freezes the object again.
