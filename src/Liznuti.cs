@@ -7,7 +7,7 @@ using UnityEngine;
 public class Liznuti : MonoBehaviour {
 
 	public bool lizniSi, jazykPraskne;
-	private GameObject kozaPrefab;
+	private GameObject koza;
 	private Rigidbody kozaRB;
 	private Animator kozaAnimator;
 	private Transform kozaTR;
@@ -20,18 +20,18 @@ public class Liznuti : MonoBehaviour {
 	void Start () {
 		tr = transform;
 		spring = gameObject.GetComponent<SpringJoint>();
-		kozaPrefab = GameObject.FindGameObjectWithTag("Player");
+		koza = GameObject.FindGameObjectWithTag("Player");
 		engine = GameObject.FindWithTag("Engine").GetComponent<Engine>();
-		ovladani = kozaPrefab.GetComponent<Ovladani>();
+		ovladani = koza.GetComponent<Ovladani>();
 		jazykTR = ovladani.jazyk.transform;
 		tr.position = ovladani.jazyk.transform.position;
 		// Requires both a SpringJoint and a FixedJoint on this object.
 		GetComponent<SpringJoint>().connectedAnchor = ovladani.jazyk.transform.position;
-		GetComponent<SpringJoint>().connectedBody = kozaPrefab.rigidbody;
-		GetComponent<FixedJoint>().connectedBody = kozaPrefab.rigidbody;
-		kozaRB = kozaPrefab.GetComponent<Rigidbody>();
-		kozaAnimator = kozaPrefab.GetComponent<Animator>();
-		kozaTR = kozaPrefab.transform;
+		GetComponent<SpringJoint>().connectedBody = koza.rigidbody;
+		GetComponent<FixedJoint>().connectedBody = koza.rigidbody;
+		kozaRB = koza.GetComponent<Rigidbody>();
+		kozaAnimator = koza.GetComponent<Animator>();
+		kozaTR = koza.transform;
 	}
 	
 	void Update () {
@@ -42,8 +42,7 @@ public class Liznuti : MonoBehaviour {
 			jazykPraskne = false;
 			if (pripojenyObjekt.tag == "VecLiznutelna") {
 				// Keeps only the goat's yaw, resetting its pitch and roll.
-				var pom = new Vector3(0, kozaTR.eulerAngles.y, 0);
-				kozaTR.eulerAngles = pom;
+				kozaTR.eulerAngles = new Vector3(0, kozaTR.eulerAngles.y, 0);
 			}
 			pripojenyObjekt.GetComponent<VeciObecne>().naJazyku = false;
 			pripojenyObjekt = null;

@@ -28,8 +28,8 @@ public class TrampolinaOdraz : MonoBehaviour {
 	{
 		// Only reacts while the object's up axis lies within 85–95° of world up, that is, tipped
 		// onto its side.
-		float atan = Vector3.Angle(tr.up, Vector3.up);
-		if (atan < 95 && atan > 85)
+		float uhel = Vector3.Angle(tr.up, Vector3.up);
+		if (uhel < 95 && uhel > 85)
 		{
 			if (other.tag == "Player")
 			{
