@@ -52,12 +52,12 @@ public class KonfigurujJoysticky : MonoBehaviour {
 				kn.enabled = false;
 			}
 		}
-		UIButton[] jeButton = (UIButton[]) FindObjectsOfType(typeof(UIButton));
-		foreach (var j in jeButton) {
+		UIButton[] buttony = (UIButton[]) FindObjectsOfType(typeof(UIButton));
+		foreach (var button in buttony) {
 			// Without a controller, button hover highlighting is removed.
 			if (!shield && !gamepad) {
-				j.hoverSprite2D = null;
-				j.hover = Color.white;
+				button.hoverSprite2D = null;
+				button.hover = Color.white;
 			}
 		}
 	}

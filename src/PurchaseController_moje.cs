@@ -17,7 +17,7 @@ public class PurchaseController_moje : MonoBehaviour, IPurchaseListnerer {
 	public void Start () {
 		// Needs an active object named exactly "CraneballsInAppPurchaseController" that has a
 		// PurchaseController, or Start throws.
-		purchaseController = (PurchaseController)GameObject.Find ("CraneballsInAppPurchaseController").GetComponent <PurchaseController> ();
+		purchaseController = GameObject.Find ("CraneballsInAppPurchaseController").GetComponent <PurchaseController> ();
 		// IPurchaseListnerer
 		purchaseController.SetPurchaseListener (this);
 		Menu.inAppyAppleNacteny = true;
