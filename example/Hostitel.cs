@@ -114,7 +114,7 @@ public static class Hostitel {
 					try {
 						mi.Invoke(skript, hodnoty);
 					} catch (TargetInvocationException e) {
-						System.Console.WriteLine(e.InnerException.GetType().Name + " in " + skript.GetType().Name + "." + metoda + ": " + e.InnerException.Message);
+						Scena.Chyba(e.InnerException, skript.GetType().Name + "." + metoda);
 					}
 					break;
 				}
