@@ -12,6 +12,7 @@ using Xunit;
 public abstract class HraTest : IDisposable {
 
 	protected HraTest () {
+		Scena.chyby.Clear();
 		Znovu();
 	}
 
@@ -21,6 +22,8 @@ public abstract class HraTest : IDisposable {
 
 	/// <summary>A new install: no objects, prefs, input or time, and the game's static flags as at launch.</summary>
 	protected static void Znovu () {
+		// A script exception in an earlier part of the test fails it too.
+		Assert.Empty(Scena.chyby);
 		Sceny.Registruj();
 		Scena.Vycisti();
 		KonfigurujJoysticky.init = KonfigurujJoysticky.gamepad = KonfigurujJoysticky.shield = false;

@@ -42,7 +42,6 @@ public class LevelTests : HraTest {
 		Znovu();
 		Application.platform = RuntimePlatform.OSXEditor;
 		Level();
-		Assert.Empty(Scena.chyby);
 	}
 
 	[Fact]
